@@ -1,0 +1,22 @@
+using System;
+
+namespace Clarity.IProjectMonitor
+{
+    public class ModelHistory
+    {
+        public string Comment { get; private set; }
+        public string User { get; private set; }
+        public string VersionNumber { get; private set; }
+        public DateTime Date { get; private set; }
+        public string FullUserName { get; set; }
+
+        public ModelHistory(string user, DateTime date, string comment, string version)
+        {
+            User = user;
+            Date = date;
+            VersionNumber = version;
+            Comment = comment;
+            FullUserName = "Unknown";
+        }
+    }
+}
