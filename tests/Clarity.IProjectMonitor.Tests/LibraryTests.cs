@@ -32,6 +32,7 @@ namespace Clarity.IProjectMonitor.Tests
             Assert.True(project.IsInTheWorkingDirectory("Projects/Alpha/model.rvt"));
             Assert.True(project.IsInTheWorkingDirectory(@"Projects\Alpha\model.rvt"));
             Assert.False(project.IsInTheWorkingDirectory("Projects/Beta/model.rvt"));
+            Assert.True(Project(null, @"Projects\Alpha").IsInTheWorkingDirectory("Projects/Alpha/model.rvt"));
         }
 
         [Fact]

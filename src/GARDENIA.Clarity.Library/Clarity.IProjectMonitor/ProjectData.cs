@@ -90,7 +90,7 @@ namespace Clarity.IProjectMonitor
             if (string.IsNullOrEmpty(name)) return false;
             if (string.IsNullOrEmpty(WorkingDirectory)) return true;
 
-            string workingDirectoryForwardSlash = WorkingDirectory.TrimStart('/', '\\').TrimEnd('/', '\\');
+            string workingDirectoryForwardSlash = WorkingDirectory.TrimStart('/', '\\').TrimEnd('/', '\\').Replace('\\', '/');
             string workingDirectoryBackwardSlash = workingDirectoryForwardSlash.Replace('/', '\\');
 
             if (name.StartsWith(workingDirectoryForwardSlash))
