@@ -80,7 +80,7 @@ namespace Clarity.IProjectMonitor
         public static DateTime checkDateTimeRange(DateTime? lastModifiedDateTime, Action<string> log)
         {
             DateTime maxDateTime = new DateTime(9999, 12, 31, 11, 59, 59);
-            DateTime minDateTime = new DateTime(1753, 1, 1, 0, 0, 0);
+            DateTime minDateTime = SqlDateTime.MinValue.Value;
 
             try
             {
